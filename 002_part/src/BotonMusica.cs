@@ -1,0 +1,59 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public partial class BotonMusica : MonoBehaviour
+{
+	public BotonMusica()
+	{
+		VolumenMusicabtn = 1f;
+	}
+
+	public virtual void Start()
+	{
+		// GetFloat returns 0 for a missing key, so a first run starts muted despite the
+		// constructor's 1.
+		VolumenMusicabtn = PlayerPrefs.GetFloat("VolumenMusica");
+		if (VolumenMusicabtn == 1f)
+		{
+			audio.volume = 1f;
+			myRenderer.sprite = notaON;
+		}
+		else if (VolumenMusicabtn == 0f)
+		{
+			audio.volume = 0f;
+			myRenderer.sprite = notaOFF;
+		}
+	}
+
+	public virtual void OnMouseDown()
+	{
+		myRenderer.color = new Color(0.5f, 0f, 0f, 1f);
+	}
+
+	public virtual void OnMouseUp()
+	{
+		audio.PlayOneShot(audioClip);
+		// Toggles only between exactly 1 and 0; any other stored value changes nothing.
+		if (VolumenMusicabtn == 1f)
+		{
+			audio.volume = 0f;
+			VolumenMusicabtn = 0f;
+			myRenderer.sprite = notaOFF;
+			PlayerPrefs.SetFloat("VolumenMusica", 0f);
+		}
+		else if (VolumenMusicabtn == 0f)
+		{
+			audio.volume = 1f;
+			VolumenMusicabtn = 1f;
+			myRenderer.sprite = notaON;
+			PlayerPrefs.SetFloat("VolumenMusica", 1f);
+		}
+		myRenderer.color = new Color(1f, 1f, 1f, 1f);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

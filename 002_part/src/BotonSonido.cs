@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public partial class BotonSonido : MonoBehaviour
+{
+	public BotonSonido()
+	{
+		VolumenSonidobtn = 1f;
+	}
+
+	public virtual void Start()
+	{
+		// GetFloat gives 0 for an unsaved key, so the icon starts off on first run.
+		VolumenSonidobtn = PlayerPrefs.GetFloat("VolumenSonido");
+		if (VolumenSonidobtn == 1f)
+		{
+			myRenderer.sprite = parlanteON;
+		}
+		else if (VolumenSonidobtn == 0f)
+		{
+			myRenderer.sprite = parlanteOFF;
+		}
+	}
+
+	public virtual void OnMouseDown()
+	{
+		myRenderer.color = new Color(0.5f, 0f, 0f, 1f);
+	}
+
+	public virtual void OnMouseUp()
+	{
+		// Only the icon and saved flag change; this script sets no volume.
+		if (VolumenSonidobtn == 1f)
+		{
+			VolumenSonidobtn = 0f;
+			myRenderer.sprite = parlanteOFF;
+			PlayerPrefs.SetFloat("VolumenSonido", 0f);
+		}
+		else if (VolumenSonidobtn == 0f)
+		{
+			VolumenSonidobtn = 1f;
+			myRenderer.sprite = parlanteON;
+			PlayerPrefs.SetFloat("VolumenSonido", 1f);
+		}
+		myRenderer.color = new Color(1f, 1f, 1f, 1f);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

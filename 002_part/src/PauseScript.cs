@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public partial class PauseScript : MonoBehaviour
+{
+	public PauseScript()
+	{
+	}
+
+	public virtual void OnMouseUp()
+	{
+		if (!paused)
+		{
+			myRenderer.color = new Color(1f, 0f, 0f, 1f);
+			// Scaled waits stretch 100000 times here: 0.5 s becomes 50000 s.
+			Time.timeScale = 1E-05f;
+			paused = true;
+		}
+		else
+		{
+			Time.timeScale = 1f;
+			paused = false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public partial class botonSocial : MonoBehaviour
+{
+	public botonSocial()
+	{
+	}
+
+	public virtual void OnMouseDown()
+	{
+		myRenderer.color = new Color(0.5f, 0f, 0f, 1f);
+	}
+
+	public virtual IEnumerator OnMouseUp()
+	{
+		audio.PlayOneShot(audioClip);
+		// Half-second delay lets the click sound play before scene 3 replaces this one.
+		yield return new WaitForSeconds(0.5f);
+		Application.LoadLevel(3);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
