@@ -4,8 +4,8 @@ public class BtnPostScore : MonoBehaviour {
 	
 	void OnMouseUp() {
 		Debug.Log ("Drag ended!");
-		// Always posts the fixed score 20, not the player's score.
-		FacebookSNS.Instance().PostScore(20);
+		// Posts the player's score, which HUDScript keeps across the scene load.
+		FacebookSNS.Instance().PostScore(HUDScript.playerScore);
 	}
 	
 }

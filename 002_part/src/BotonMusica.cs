@@ -5,6 +5,12 @@ using UnityEngine;
 [Serializable]
 public partial class BotonMusica : MonoBehaviour
 {
+	public SpriteRenderer myRenderer;
+	public AudioClip audioClip;
+	public Sprite notaON;
+	public Sprite notaOFF;
+	public float VolumenMusicabtn;
+
 	public BotonMusica()
 	{
 		VolumenMusicabtn = 1f;

@@ -5,6 +5,11 @@ using UnityEngine;
 [Serializable]
 public partial class BotonSonido : MonoBehaviour
 {
+	public SpriteRenderer myRenderer;
+	public Sprite parlanteON;
+	public Sprite parlanteOFF;
+	public float VolumenSonidobtn;
+
 	public BotonSonido()
 	{
 		VolumenSonidobtn = 1f;
@@ -31,7 +36,7 @@ public partial class BotonSonido : MonoBehaviour
 
 	public virtual void OnMouseUp()
 	{
-		// Only the icon and saved flag change; this script sets no volume.
+		// Only the icon and saved flag change; GameMaster.VolumenSFX reads the flag as the volume.
 		if (VolumenSonidobtn == 1f)
 		{
 			VolumenSonidobtn = 0f;

@@ -6,6 +6,9 @@ using UnityEngine;
 [Serializable]
 public partial class PauseScript : MonoBehaviour
 {
+	public SpriteRenderer myRenderer;
+	public bool paused;
+
 	public PauseScript()
 	{
 	}

@@ -7,6 +7,9 @@ using UnityEngine;
 [Serializable]
 public partial class botonSocial : MonoBehaviour
 {
+	public SpriteRenderer myRenderer;
+	public AudioClip audioClip;
+
 	public botonSocial()
 	{
 	}
