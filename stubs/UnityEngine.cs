@@ -210,13 +210,15 @@ namespace UnityEngine {
 	public static class PlayerPrefs {
 		static Dictionary<string, float> values = new Dictionary<string, float> ();
 
-		public static float GetFloat (string key)
+		public static float GetFloat (string key, float defaultValue = 0f)
 		{
 			float value;
-			return values.TryGetValue (key, out value) ? value : 0f;
+			return values.TryGetValue (key, out value) ? value : defaultValue;
 		}
 
 		public static void SetFloat (string key, float value) { values [key] = value; }
+
+		public static void DeleteKey (string key) { values.Remove (key); }
 	}
 
 	public class WaitForSeconds {

@@ -149,6 +149,10 @@ public class GameTests {
 		Assert.Same (boton.notaON, boton.myRenderer.sprite);
 		Assert.Equal (1f, PlayerPrefs.GetFloat ("VolumenMusica"));
 		Assert.Equal (new Color (1f, 1f, 1f, 1f), boton.myRenderer.color);
+		PlayerPrefs.DeleteKey ("VolumenMusica");
+		var nueva = Button<BotonMusica> ();
+		Engine.Run (Engine.frame);
+		Assert.Equal (1f, nueva.audio.volume);
 	}
 
 	[Fact]

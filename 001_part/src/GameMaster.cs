@@ -14,8 +14,8 @@ public class GameMaster {
 	public static float spawnMinTerreno = 0f, spawnMaxTerreno = 3f, distanciaspawnTerreno = 1f;
 	public static bool LvlUp;
 
-	// BotonSonido saves the sound effects' on/off state as "VolumenSonido": 1 on, 0 off.
+	// BotonSonido saves the sound effects' on/off state as "VolumenSonido": 1 on, 0 off; on until saved.
 	public static float VolumenSFX {
-		get { return PlayerPrefs.GetFloat ("VolumenSonido"); }
+		get { return PlayerPrefs.GetFloat ("VolumenSonido", 1f); }
 	}
 }

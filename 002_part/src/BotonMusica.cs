@@ -18,9 +18,8 @@ public partial class BotonMusica : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// GetFloat returns 0 for a missing key, so a first run starts muted despite the
-		// constructor's 1.
-		VolumenMusicabtn = PlayerPrefs.GetFloat("VolumenMusica");
+		// A missing key keeps the constructor's 1, so a first run starts with music on.
+		VolumenMusicabtn = PlayerPrefs.GetFloat("VolumenMusica", VolumenMusicabtn);
 		if (VolumenMusicabtn == 1f)
 		{
 			audio.volume = 1f;

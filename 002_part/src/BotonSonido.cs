@@ -17,8 +17,8 @@ public partial class BotonSonido : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// GetFloat gives 0 for an unsaved key, so the icon starts off on first run.
-		VolumenSonidobtn = PlayerPrefs.GetFloat("VolumenSonido");
+		// A missing key keeps the constructor's 1, so a first run shows sound on.
+		VolumenSonidobtn = PlayerPrefs.GetFloat("VolumenSonido", VolumenSonidobtn);
 		if (VolumenSonidobtn == 1f)
 		{
 			myRenderer.sprite = parlanteON;

@@ -24,6 +24,7 @@ public partial class PauseScript : MonoBehaviour
 		}
 		else
 		{
+			myRenderer.color = new Color(1f, 1f, 1f, 1f);
 			Time.timeScale = 1f;
 			paused = false;
 		}
