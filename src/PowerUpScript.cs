@@ -23,12 +23,12 @@ public class PowerUpScript : MonoBehaviour
                         // Hiding the sprite makes the pickup look gone while its AudioSource keeps
                         // playing.
                         spriteRenderer.enabled = false;
-                        StartCoroutine(TestCoroutine());
+                        StartCoroutine(DestroyAfterSound());
 				}
 		}
 
 
-        IEnumerator TestCoroutine()
+        IEnumerator DestroyAfterSound()
         {
             // Destroying the object stops its sound, so removal waits 0.438 seconds.
             yield return new WaitForSeconds(0.438f);

@@ -11,7 +11,7 @@ public class scoreList: IComparable<scoreList>
 	public string pictureUrl
 	{get; set;}
 	
-	public Texture2D puctureImage
+	public Texture2D pictureImage
 	{get; set;}
 	
 	/// <summary>
