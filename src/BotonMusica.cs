@@ -54,7 +54,7 @@ public partial class BotonMusica : MonoBehaviour
 			myRenderer.sprite = notaON;
 			PlayerPrefs.SetFloat("VolumenMusica", 1f);
 		}
-		myRenderer.color = new Color(1f, 1f, 1f, 1f);
+		myRenderer.color = Color.white;
 	}
 
 	public virtual void Main()

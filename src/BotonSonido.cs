@@ -48,7 +48,7 @@ public partial class BotonSonido : MonoBehaviour
 			myRenderer.sprite = parlanteON;
 			PlayerPrefs.SetFloat("VolumenSonido", 1f);
 		}
-		myRenderer.color = new Color(1f, 1f, 1f, 1f);
+		myRenderer.color = Color.white;
 	}
 
 	public virtual void Main()

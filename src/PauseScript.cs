@@ -15,14 +15,14 @@ public partial class PauseScript : MonoBehaviour
 	{
 		if (!paused)
 		{
-			myRenderer.color = new Color(1f, 0f, 0f, 1f);
+			myRenderer.color = Color.red;
 			// Scaled waits stretch 100000 times here: 0.5 s becomes 50000 s.
 			Time.timeScale = 1E-05f;
 			paused = true;
 		}
 		else
 		{
-			myRenderer.color = new Color(1f, 1f, 1f, 1f);
+			myRenderer.color = Color.white;
 			Time.timeScale = 1f;
 			paused = false;
 		}

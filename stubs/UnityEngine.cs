@@ -128,6 +128,7 @@ namespace UnityEngine {
 	}
 
 	public struct Color {
+		public static readonly Color white = new Color (1f, 1f, 1f, 1f), red = new Color (1f, 0f, 0f, 1f);
 		public float r, g, b, a;
 
 		public Color (float r, float g, float b, float a)
